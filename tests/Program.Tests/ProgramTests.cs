@@ -21,13 +21,12 @@ namespace NotEasy.Tests
         [Fact]
         public async Task SendsTheFlag()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 31337);
+            using var listener = new TcpListener(IPAddress.Loopback, 31337);
             listener.Start();
             var output = Run();
             string flag;
-            using (var client = await listener.AcceptTcpClientAsync())
+            using (var client = await listener.AcceptTcpClientAsync().WaitAsync(TimeSpan.FromSeconds(30)))
                 flag = await new StreamReader(client.GetStream()).ReadToEndAsync();
-            listener.Stop();
 
             Assert.Matches("^brivilia\\{[0-9a-f]{30}\\}$", flag);
             string Pair(int i) => flag.Substring(9 + 2 * i, 2);
